@@ -1297,7 +1297,7 @@ namespace H7628DK
 			ModH7628DK_Main.gintDate3E = obj日付管理.mintEnd年日付;
 			SubgdtbMain_Set(3, ModH7628DK_Main.gintDate3S);
 
-			DateTime strDATE = Conversion.CDate(Strings.Format(ModH7628DK_Main.gintYYYYMM * 100 + 1, "0000/00/00")).AddYears(-1);
+			DateTime strDATE = Conversions.ToDate(Strings.Format(ModH7628DK_Main.gintYYYYMM * 100 + 1, "0000/00/00")).AddYears(-1);
 
 			obj日付管理.mintStartDate = Conversions.ToInteger(Strings.Format(strDATE, "yyyyMMdd"));
 			obj日付管理.mintEndDate = Conversions.ToInteger(Strings.Format(strDATE, "yyyyMMdd"));
@@ -1308,7 +1308,7 @@ namespace H7628DK
 			ModH7628DK_Main.gintDate2E = obj日付管理.mintEnd年日付;
 			SubgdtbMain_Set(2, ModH7628DK_Main.gintDate2S);
 
-			strDATE = Conversion.CDate(Strings.Format(ModH7628DK_Main.gintYYYYMM * 100 + 1, "0000/00/00")).AddYears(-2);
+			strDATE = Conversions.ToDate(Strings.Format(ModH7628DK_Main.gintYYYYMM * 100 + 1, "0000/00/00")).AddYears(-2);
 
 			obj日付管理.mintStartDate = Conversions.ToInteger(Strings.Format(strDATE, "yyyyMMdd"));
 			obj日付管理.mintEndDate = Conversions.ToInteger(Strings.Format(strDATE, "yyyyMMdd"));
@@ -1348,7 +1348,7 @@ namespace H7628DK
 			{
 
 				//年月度の作成
-				strDATE = Conversion.CDate(Strings.Format(intDate, "0000/00/00")).AddMonths(intI);
+				strDATE = Conversions.ToDate(Strings.Format(intDate, "0000/00/00")).AddMonths(intI);
 				intYYYYMM = Conversions.ToInteger(Strings.Format(strDATE, "yyyyMM"));
 
 
@@ -3489,7 +3489,7 @@ namespace H7628DK
 			object[] objKey = new object[3];
 
 			//日付の計算
-			datDate = Conversion.CDate(Strings.Format(intYyyymmdd, "0000/00/00"));
+			datDate = Conversions.ToDate(Strings.Format(intYyyymmdd, "0000/00/00"));
 
 			switch (intType)
 			{

@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Npgsql;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace H7628DK.Tests
+{
+	// A database of the tests' own (h7628dk_test), made from db/H7628DK.sql with the
+	// shipped settings' server and role, and a fresh start of the program's shared state.
+	public static class TestDB
+	{
+		public static string Dir = AppDomain.CurrentDomain.BaseDirectory;
+		// The program reads INI\ beside its exe; under the test host that is the host's folder.
+		public static string AplDir = Application.StartupPath;
+
+		public static string ConnectionString()
+		{
+			var objCommDB = new clsCommDB.mclsCommDB();
+			objCommDB.mstrPATH = Dir;
+			Assert.True(objCommDB.pfc共通開始(null));
+			return new NpgsqlConnectionStringBuilder(objCommDB.Xml初期設定.Xmlオラクル) { Database = "h7628dk_test" }.ToString();
+		}
+
+		// Creates the test database afresh; extra SQL (test rows) runs after the schema.
+		public static NpgsqlConnection Create(string strExtraSql = "")
+		{
+			NpgsqlConnection.ClearAllPools();
+			var csb = new NpgsqlConnectionStringBuilder(ConnectionString());
+			string strDb = csb.Database;
+			csb.Database = "postgres";
+			using (var cnn = new NpgsqlConnection(csb.ToString()))
+			{
+				cnn.Open();
+				Exec(cnn, "DROP DATABASE IF EXISTS " + strDb);
+				Exec(cnn, "CREATE DATABASE " + strDb + " ENCODING 'UTF8' TEMPLATE template0");
+			}
+			var cnnTest = new NpgsqlConnection(ConnectionString());
+			cnnTest.Open();
+			Exec(cnnTest, File.ReadAllText(Path.Combine(Dir, "db", "H7628DK.sql")) + strExtraSql);
+			return cnnTest;
+		}
+
+		public static void Exec(NpgsqlConnection cnn, string strSql)
+		{
+			using (var cmd = new NpgsqlCommand(strSql, cnn))
+			{
+				cmd.ExecuteNonQuery();
+			}
+		}
+
+		// Starts the program as Main does up to Load, on a fresh module and the given database.
+		public static mFrmH7628DK Start(NpgsqlConnection cnn)
+		{
+			Directory.CreateDirectory(Path.Combine(AplDir, "INI"));
+			File.Copy(Path.Combine(Dir, "INI", "初期設定.xml"), Path.Combine(AplDir, "INI", "初期設定.xml"), true);
+			typeof(ModH7628DK_Main).TypeInitializer.Invoke(null, null);
+			ModH7628DK_Main.mcnnMate = cnn;
+			var frm = new mFrmH7628DK();
+			Call(frm, "mFrmH7628DK_Load", null, EventArgs.Empty);
+			return frm;
+		}
+
+		public static object Call(object obj, string strName, params object[] args)
+		{
+			try
+			{
+				return obj.GetType().GetMethod(strName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(obj, args);
+			}
+			catch (TargetInvocationException ex)
+			{
+				throw ex.InnerException;
+			}
+		}
+	}
+}
