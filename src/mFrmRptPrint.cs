@@ -1,4 +1,8 @@
+using System;
 using System.Windows.Forms;
+using Microsoft.VisualBasic;
+using GrapeCity.ActiveReports;
+using GrapeCity.ActiveReports.Export.Pdf;
 namespace H7628DK
 {
 	//**************************************
@@ -6,5 +10,48 @@ namespace H7628DK
 	//**************************************
 	public class mFrmRptPrint : Form
 	{
+		private Viewer Viewer1 = new Viewer();
+
+		public mFrmRptPrint()
+		{
+			Text = ModH7628DK_Main.gHeaderTitle;
+			WindowState = FormWindowState.Maximized;
+			Viewer1.Dock = DockStyle.Fill;
+			Controls.Add(Viewer1);
+			Load += mFrmRptPrint_Load;
+		}
+
+		//**************************************
+		//帳票作成、種別ごとの出力
+		//表示は閉じるまで、即印字・PDF は出力後に閉じる
+		//**************************************
+		private void mFrmRptPrint_Load(object sender, EventArgs e)
+		{
+			rptH7628DK rpt = new rptH7628DK();
+			rpt.Run();
+			try
+			{
+				switch (ModH7628DK_Main.gintPrintType)
+				{
+					case 1:
+						Viewer1.Document = rpt.Document;
+						return;
+					case 2:
+						rpt.Document.Print(ModH7628DK_Main.gstrPrinterNm);
+						break;
+					case 3:
+						new PdfExport().Export(rpt.Document, ModH7628DK_Main.gobjCommDB.mstrCSV_Write_File_Name);
+						break;
+				}
+			}
+			catch (Exception)
+			{
+				if (ModH7628DK_Main.gobjCommDB.FncGET_MSG(20, 20) == true)
+				{
+					Interaction.MsgBox(ModH7628DK_Main.gobjCommDB.mstrMsg_1, Constants.vbOKOnly, null);
+				}
+			}
+			BeginInvoke(new Action(Close));
+		}
 	}
 }
