@@ -24,6 +24,7 @@ namespace H7628DK
 		{
 			Label lbl = new Label();
 			Text = "設定";
+			Font = new Font("Noto Sans CJK JP", 9f);
 			ClientSize = new Size(420, 110);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			StartPosition = FormStartPosition.CenterScreen;

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using GrapeCity.ActiveReports;
@@ -15,9 +16,14 @@ namespace H7628DK
 		public mFrmRptPrint()
 		{
 			Text = ModH7628DK_Main.gHeaderTitle;
+			Font = new Font("Noto Sans CJK JP", 9f);
+			StartPosition = FormStartPosition.Manual;
+			Bounds = Screen.PrimaryScreen.WorkingArea;
 			WindowState = FormWindowState.Maximized;
 			Viewer1.Dock = DockStyle.Fill;
 			Controls.Add(Viewer1);
+			KeyPreview = true;
+			KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) Close(); };          //ウィンドウ枠のない画面でも閉じられるように
 			Load += mFrmRptPrint_Load;
 		}
 

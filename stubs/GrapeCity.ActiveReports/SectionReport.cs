@@ -69,13 +69,20 @@ namespace GrapeCity.ActiveReports
 				{
 					doc.PrinterSettings.PrinterName = strPrinter;
 				}
-				doc.DefaultPageSettings.Landscape = Pages[0].Width > Pages[0].Height;
 				doc.PrintController = new StandardPrintController();
 				doc.PrintPage += (s, e) =>
 				{
+					//用紙と向きが違うページは 90 度回して置く
 					Bitmap bmp = Pages[intPage];
-					float f = Math.Min(e.PageBounds.Width / (bmp.Width / bmp.HorizontalResolution * 100f), e.PageBounds.Height / (bmp.Height / bmp.VerticalResolution * 100f));
-					e.Graphics.DrawImage(bmp, 0f, 0f, bmp.Width / bmp.HorizontalResolution * 100f * f, bmp.Height / bmp.VerticalResolution * 100f * f);
+					if ((bmp.Width > bmp.Height) != (e.PageBounds.Width > e.PageBounds.Height))
+					{
+						bmp = (Bitmap)bmp.Clone();
+						bmp.RotateFlip(RotateFlipType.Rotate270FlipNone);
+					}
+					float sngW = bmp.Width / bmp.HorizontalResolution * 100f;
+					float sngH = bmp.Height / bmp.VerticalResolution * 100f;
+					float f = Math.Min(e.PageBounds.Width / sngW, e.PageBounds.Height / sngH);
+					e.Graphics.DrawImage(bmp, 0f, 0f, sngW * f, sngH * f);
 					intPage++;
 					e.HasMorePages = intPage < Pages.Count;
 				};
