@@ -428,6 +428,7 @@ namespace H7628DK
 
 			// ShowDialog blocks here for the whole session. Close runs after the range form ends.
 			ModH7628DK_Main.gFrmプリント範囲.ShowDialog();
+			this.Enabled = true;                                         //無効のままでは Mono が閉じない
 			Close();
 			ModH7628DK_Main.gFrmプリント範囲 = null;
 		}
