@@ -189,8 +189,6 @@ namespace Frmプリント範囲
 		#endregion
 
 		private NnsTextBox.NnsTextBox[] mtxt項目 = new NnsTextBox.NnsTextBox[29];    //項目番号毎のテキストボックス
-		private CheckBox[,] mchkBox;                                                  //チェックボックス [グループ,番号]
-		private RadioButton[,] mrbnBox;                                               //ラジオボタン [グループ,番号]
 		private const int 店舗Tag = 101;                                             //店舗欄のTag
 		private const int 季節Tag = 105;                                             //季節欄のTag
 
@@ -232,14 +230,14 @@ namespace Frmプリント範囲
 			}
 
 			//チェックボックス・ラジオボタン
-			mchkBox = new CheckBox[4, 9]
+			CheckBox[,] wkchkBox = new CheckBox[4, 9]          //[グループ,番号]
 			{
 				{ null, null, null, null, null, null, null, null, null },
 				{ null, chk1_1, chk1_2, chk1_3, chk1_4, chk1_5, chk1_6, chk1_7, chk1_8 },
 				{ null, chk2_1, chk2_2, chk2_3, chk2_4, chk2_5, chk2_6, chk2_7, chk2_8 },
 				{ null, chk3_1, chk3_2, chk3_3, chk3_4, chk3_5, chk3_6, chk3_7, chk3_8 }
 			};
-			mrbnBox = new RadioButton[4, 9]
+			RadioButton[,] wkrbnBox = new RadioButton[4, 9]    //[グループ,番号]
 			{
 				{ null, null, null, null, null, null, null, null, null },
 				{ null, rbn1_1, rbn1_2, rbn1_3, rbn1_4, rbn1_5, rbn1_6, rbn1_7, rbn1_8 },
@@ -253,8 +251,8 @@ namespace Frmプリント範囲
 					GroupBox gbx = subGroup_Create(gudtチェックボックス項目Data[intI]);
 					for (intJ = 1; intJ <= 8; intJ++)
 					{
-						subButton_Set(gbx, mchkBox[intI, intJ], gudtチェックボックス項目Data[intI], intJ);
-						mchkBox[intI, intJ].CheckedChanged += chkBox_CheckedChanged;
+						subButton_Set(gbx, wkchkBox[intI, intJ], gudtチェックボックス項目Data[intI], intJ);
+						wkchkBox[intI, intJ].CheckedChanged += chkBox_CheckedChanged;
 					}
 				}
 				if (gudtラジオボックス項目Data[intI].mintFlag == 1)
@@ -262,16 +260,12 @@ namespace Frmプリント範囲
 					GroupBox gbx = subGroup_Create(gudtラジオボックス項目Data[intI]);
 					for (intJ = 1; intJ <= 8; intJ++)
 					{
-						subButton_Set(gbx, mrbnBox[intI, intJ], gudtラジオボックス項目Data[intI], intJ);
-						mrbnBox[intI, intJ].CheckedChanged += rbnBox_CheckedChanged;
+						subButton_Set(gbx, wkrbnBox[intI, intJ], gudtラジオボックス項目Data[intI], intJ);
+						wkrbnBox[intI, intJ].CheckedChanged += rbnBox_CheckedChanged;
 					}
 				}
 			}
 
-			subFkey_Function();
-			CntFP.cntsubFP_Disp(1);
-			CntHP.mcntHP_NAME[8] = Strings.Format(glngIni担当者, "00000");
-			CntHP.mcntHP_Disp();
 			this.ResumeLayout(false);
 		}
 
@@ -727,7 +721,7 @@ namespace Frmプリント範囲
 				}
 				txt店舗From.Text = wkstr;
 			}
-			else if (mtxt項目[19] != null)
+			else if (intTag == 季節Tag && mtxt項目[19] != null)
 			{
 				for (intI = 0; intI <= gFrm季節選択.mintKisetu_Max - 1; intI++)
 				{
