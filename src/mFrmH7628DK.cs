@@ -1348,7 +1348,7 @@ namespace H7628DK
 			{
 
 				//年月度の作成
-				strDATE = Conversions.ToDate(Strings.Format(intDate, "0000/00/00")).AddMonths(intI);
+				strDATE = Conversions.ToDate(Strings.Format(FncYYYYMM_Get(intDate) * 100 + 1, "0000/00/00")).AddMonths(intI);
 				intYYYYMM = Conversions.ToInteger(Strings.Format(strDATE, "yyyyMM"));
 
 
