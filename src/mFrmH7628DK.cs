@@ -3187,8 +3187,6 @@ namespace H7628DK
 				objKey[1] = intYyyymm;
 				DataRow row = ModH7628DK_Main.gdtbMain.Rows.Find(objKey);
 
-				// Rows not pre-created by SubgdtbMain_Set are created here with NO and FLAG left
-				// at their defaults of 0.
 				if ((row == null))
 				{
 					row = ModH7628DK_Main.gdtbMain.NewRow();
