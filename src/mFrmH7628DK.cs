@@ -1504,7 +1504,7 @@ namespace H7628DK
 			Frm.gPara基本[18].lngTo = 2L;
 
 
-			//担当者
+			//データ区分（DKUBN）
 			Frm.gPara基本[28].blnWhereFlag = true;
 			Frm.gPara基本[28].lngFrom = 0L;
 			Frm.gPara基本[28].lngTo = 7L;
