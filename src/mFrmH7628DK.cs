@@ -1349,7 +1349,7 @@ namespace H7628DK
 			{
 
 				//年月度の作成
-				strDATE = Conversions.ToDate(Strings.Format(intDate, "0000/00/00")).AddMonths(intI);
+				strDATE = Conversions.ToDate(Strings.Format(FncYYYYMM_Get(intDate) * 100 + 1, "0000/00/00")).AddMonths(intI);
 				intYYYYMM = Conversions.ToInteger(Strings.Format(strDATE, "yyyyMM"));
 
 
@@ -1505,7 +1505,7 @@ namespace H7628DK
 			Frm.gPara基本[18].lngTo = 2L;
 
 
-			//担当者
+			//データ区分（DKUBN）
 			Frm.gPara基本[28].blnWhereFlag = true;
 			Frm.gPara基本[28].lngFrom = 0L;
 			Frm.gPara基本[28].lngTo = 7L;
@@ -3188,8 +3188,6 @@ namespace H7628DK
 				objKey[1] = intYyyymm;
 				DataRow row = ModH7628DK_Main.gdtbMain.Rows.Find(objKey);
 
-				// Rows not pre-created by SubgdtbMain_Set are created here with NO and FLAG left
-				// at their defaults of 0.
 				if ((row == null))
 				{
 					row = ModH7628DK_Main.gdtbMain.NewRow();
