@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using PdfSharp.Pdf.IO;
 using Xunit;
 
@@ -65,27 +67,68 @@ namespace H7628DK.Tests
 			}
 		}
 
+		// F7 on the range form as a user presses it: stores 1 and 2 of three ticked, 店別 +
+		// 指定店計 + 全店計; the save dialog is answered with strFile, or cancelled when "".
+		static void F7(mFrmH7628DK frm, string strFile)
+		{
+			var objFrm = ModH7628DK_Main.gFrmプリント範囲;
+			objFrm.gudt項目Data = ModH7628DK_Main.gudt項目Data;
+			objFrm.gudtチェックボックス項目Data = ModH7628DK_Main.gudtチェックボックス項目Data;
+			objFrm.gudtラジオボックス項目Data = ModH7628DK_Main.gudtラジオボックス項目Data;
+			ModH7628DK_Main.gHeaderTitle = "顧客売上管理表";
+			objFrm.gFrm店舗選択.mudtTENPO_SET = new[] { 1, 2, 3 }.Select(intCd => new Frm店舗選択.mFrm店舗選択.TENPO_SET { intCd = intCd, strName = "店" + intCd, blnTSEL = intCd != 3 }).ToArray();
+			objFrm.gFrm店舗選択.mintTenpo_Max = 3;
+			objFrm.txt年月From.Text = "2024/05";
+			objFrm.chk1_1.Checked = objFrm.chk1_2.Checked = objFrm.chk1_3.Checked = true;
+			var tmr = new Timer { Interval = 200 };
+			tmr.Tick += (o, e) =>
+			{
+				Form objDlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.AcceptButton != null);
+				if (objDlg == null) return;
+				tmr.Stop();
+				if (strFile == "")
+				{
+					objDlg.Close();
+					return;
+				}
+				foreach (Control c in objDlg.Controls)
+				{
+					if (c is ComboBox && c.Text.EndsWith(".PDF")) c.Text = strFile;
+				}
+				objDlg.AcceptButton.PerformClick();
+			};
+			tmr.Start();
+			TestDB.Call(frm, "gFrmプリント範囲_Out", 7);
+			tmr.Stop();
+		}
+
 		[Fact]
 		public void F7_WritesPdfOnePagePerStoreGroup()
 		{
-			string strFile = Path.Combine(Path.GetTempPath(), "h7628dk_test.PDF");
+			string strFile = Path.Combine(Path.GetTempPath(), "H7628DK_report.PDF");
 			File.Delete(strFile);
-			using (var cnn = TestDB.Create())
+			// URTZT: TENPO,S_DATE,REGNO,KUBN,DENP,GNO,DKUBN,KYAKU,TANTO,DATA1,DATA2,DATA3
+			using (var cnn = TestDB.Create(@"
+INSERT INTO BUMON VALUES (1,10,'衣料',1);
+INSERT INTO URTZT VALUES (1,20240515,1,1,1,1,0,0,1,0,2,5000),(1,20240515,1,1,1,2,1,0,1,5000,0,0),
+ (2,20230610,1,1,2,1,0,0,1,0,1,1200),(2,20230610,1,1,2,2,1,0,1,1200,0,0),(3,20240520,1,1,3,1,0,0,1,0,1,900);
+INSERT INTO URTZM VALUES (1,20240515,1,1,1,1,1,0,10,5000),(2,20230610,1,1,2,1,1,0,10,1200),(3,20240520,1,1,3,1,1,0,10,900);"))
 			{
-				TestDB.Start(cnn);
-				FillMain(1, 99998, 99999);
-				ModH7628DK_Main.gobjCommDB.mstrCSV_Write_File_Name = strFile;
-				ModH7628DK_Main.gintPrintType = 3;
-				// As gFrmプリント範囲_Out runs F7 after the file is chosen; the form closes itself.
-				new mFrmRptPrint().ShowDialog();
+				var frm = TestDB.Start(cnn);
+				F7(frm, "");
+				ModH7628DK_Main.gobjCommDB.FncGET_MSG(21, 21);
+				Assert.Equal(ModH7628DK_Main.gobjCommDB.mstrMsg_1, ModH7628DK_Main.gFrmプリント範囲.CntFP.mcntFPstrMsg);
+				Assert.False(File.Exists(strFile));
 
+				F7(frm, strFile);
+				// Stores 1 and 2, 指定店計 and 全店計: four pages, landscape.
+				Assert.Equal(new[] { 1, 2, 99998, 99999 }, ModH7628DK_Main.gdtbMain.Rows.Cast<DataRow>().Select(r => (int)r["TENPO"]).Distinct());
 				using (var pdf = PdfReader.Open(strFile, PdfDocumentOpenMode.Import))
 				{
-					Assert.Equal(3, pdf.PageCount);
+					Assert.Equal(4, pdf.PageCount);
 					Assert.True(pdf.Pages[0].Width.Point > pdf.Pages[0].Height.Point);
 				}
 			}
-			File.Copy(strFile, "/tmp/rep_test.pdf", true);
 			File.Delete(strFile);
 		}
 
