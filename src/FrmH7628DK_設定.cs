@@ -37,7 +37,7 @@ namespace H7628DK
 			btnOK.Click += btnOK_Click;
 			btnCancel.Text = "キャンセル";
 			btnCancel.SetBounds(316, 66, 90, 30);
-			btnCancel.Click += (s, e) => Close();
+			btnCancel.DialogResult = DialogResult.Cancel;
 			Controls.AddRange(new Control[] { lbl, cmbプリンター, btnOK, btnCancel });
 			AcceptButton = btnOK;
 			CancelButton = btnCancel;
@@ -77,7 +77,7 @@ namespace H7628DK
 				ModH7628DK_Main.gFrmプリント範囲.CntHP.mcntHP_NAME[11] = mXml画面定義.Xmlプリンター;
 				ModH7628DK_Main.gFrmプリント範囲.CntHP.mcntHP_Disp();
 			}
-			Close();
+			DialogResult = DialogResult.OK;
 		}
 	}
 }

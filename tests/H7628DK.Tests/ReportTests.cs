@@ -145,6 +145,7 @@ INSERT INTO URTZM VALUES (1,20240515,1,1,1,1,1,0,10,5000),(2,20230610,1,1,2,1,1,
 				frmSet.cmbプリンター.Items.Add("TEST-PRN");
 				frmSet.cmbプリンター.SelectedItem = "TEST-PRN";
 				frmSet.btnOK.PerformClick();
+				frmSet.Dispose();
 
 				Assert.Contains("<Xmlプリンター>TEST-PRN</Xmlプリンター>", File.ReadAllText(strFile, System.Text.Encoding.GetEncoding("Shift_JIS")));
 				Assert.Equal("TEST-PRN", ModH7628DK_Main.gstrPrinterNm);
@@ -156,6 +157,7 @@ INSERT INTO URTZM VALUES (1,20240515,1,1,1,1,1,0,10,5000),(2,20230610,1,1,2,1,1,
 				frmSet.cmbプリンター.Items.Add("OTHER");
 				frmSet.cmbプリンター.SelectedItem = "OTHER";
 				frmSet.btnCancel.PerformClick();
+				frmSet.Dispose();
 				Assert.Contains("<Xmlプリンター>TEST-PRN</Xmlプリンター>", File.ReadAllText(strFile, System.Text.Encoding.GetEncoding("Shift_JIS")));
 				TestDB.Start(cnn);
 				Assert.Equal("TEST-PRN", ModH7628DK_Main.gstrPrinterNm);
