@@ -18,6 +18,8 @@ namespace GrapeCity.ActiveReports
 {
 	//**************************************
 	//レポート基底（ページは 1/100 インチ単位で描く）
+	//100 dpi として描き 150 dpi に拡大する（フォントのポイントがそのまま合う。
+	//libgdiplus では PageUnit/PageScale が効かないため）
 	//**************************************
 	public abstract class SectionReport
 	{
