@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Windows.Forms;
 using Npgsql;
 namespace clsKMF
 {
@@ -18,7 +17,7 @@ namespace clsKMF
 		//
 		//引数
 		//dtbData CD, NYUKAI を持つテーブル
-		//pblnMsg True=エラー時メッセージ表示
+		//pblnMsg （この帳票では False）
 		//
 		//戻り値
 		//True=正常 False=異常
@@ -43,12 +42,8 @@ namespace clsKMF
 				}
 				return true;
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				if (pblnMsg)
-				{
-					MessageBox.Show(ex.Message);
-				}
 				return false;
 			}
 		}

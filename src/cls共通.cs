@@ -18,7 +18,6 @@ namespace cls共通
 		public int mint週開始 = 0;           //週開始曜日
 
 		public int mintStart年月度 = 0;      //開始日付の年月度 yyyyMM
-		public int mintEnd年月度 = 0;        //終了日付の年月度 yyyyMM
 		public int mintStart年日付 = 0;      //開始年月度を含む年度の初日 yyyyMMdd
 		public int mintEnd年日付 = 0;        //終了年月度を含む年度の末日 yyyyMMdd
 		#endregion
@@ -30,7 +29,6 @@ namespace cls共通
 		public bool Fnc日付範囲取得()
 		{
 			mintStart年月度 = Fnc年月度(mintStartDate);
-			mintEnd年月度 = Fnc年月度(mintEndDate);
 			return true;
 		}
 

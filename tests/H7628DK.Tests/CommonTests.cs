@@ -33,7 +33,7 @@ namespace H7628DK.Tests
 		{
 			var obj = Dates(20, 4, 20250320, 20250321);
 			Assert.Equal(202503, obj.mintStart年月度);
-			Assert.Equal(202504, obj.mintEnd年月度);
+			Assert.Equal(202504, Dates(20, 4, 20250321, 20250321).mintStart年月度);
 			// 2025/03/20 is in the year that began on 2024/03/21; 2025/03/21 opens the next one.
 			Assert.Equal(20240321, obj.mintStart年日付);
 			Assert.Equal(20260320, obj.mintEnd年日付);

@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Windows.Forms;
 using PdfSharp.Pdf.IO;
 using Xunit;
 
@@ -67,39 +66,12 @@ namespace H7628DK.Tests
 			}
 		}
 
-		// F7 on the range form as a user presses it: stores 1 and 2 of three ticked, 店別 +
-		// 指定店計 + 全店計; the save dialog is answered with strFile, or cancelled when "".
+		// F7 on the range form as a user presses it (TestDB.SetRange); the save dialog is
+		// answered with strFile, or cancelled when "".
 		static void F7(mFrmH7628DK frm, string strFile)
 		{
-			var objFrm = ModH7628DK_Main.gFrmプリント範囲;
-			objFrm.gudt項目Data = ModH7628DK_Main.gudt項目Data;
-			objFrm.gudtチェックボックス項目Data = ModH7628DK_Main.gudtチェックボックス項目Data;
-			objFrm.gudtラジオボックス項目Data = ModH7628DK_Main.gudtラジオボックス項目Data;
-			ModH7628DK_Main.gHeaderTitle = "顧客売上管理表";
-			objFrm.gFrm店舗選択.mudtTENPO_SET = new[] { 1, 2, 3 }.Select(intCd => new Frm店舗選択.mFrm店舗選択.TENPO_SET { intCd = intCd, strName = "店" + intCd, blnTSEL = intCd != 3 }).ToArray();
-			objFrm.gFrm店舗選択.mintTenpo_Max = 3;
-			objFrm.txt年月From.Text = "2024/05";
-			objFrm.chk1_1.Checked = objFrm.chk1_2.Checked = objFrm.chk1_3.Checked = true;
-			var tmr = new Timer { Interval = 200 };
-			tmr.Tick += (o, e) =>
-			{
-				Form objDlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.AcceptButton != null);
-				if (objDlg == null) return;
-				tmr.Stop();
-				if (strFile == "")
-				{
-					objDlg.Close();
-					return;
-				}
-				foreach (Control c in objDlg.Controls)
-				{
-					if (c is ComboBox && c.Text.EndsWith(".PDF")) c.Text = strFile;
-				}
-				objDlg.AcceptButton.PerformClick();
-			};
-			tmr.Start();
-			TestDB.Call(frm, "gFrmプリント範囲_Out", 7);
-			tmr.Stop();
+			TestDB.SetRange("2024/05");
+			TestDB.Out(frm, 7, strFile);
 		}
 
 		[Fact]

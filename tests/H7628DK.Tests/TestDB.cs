@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Npgsql;
@@ -62,6 +63,47 @@ namespace H7628DK.Tests
 			var frm = new mFrmH7628DK();
 			Call(frm, "mFrmH7628DK_Load", null, EventArgs.Empty);
 			return frm;
+		}
+
+		// Sets the range form as a user would (the arrays Shown hands on, stores 1 and 2 of three
+		// ticked, 店別 + 指定店計 + 全店計, the base month).
+		public static void SetRange(string strYYYYMM)
+		{
+			var objFrm = ModH7628DK_Main.gFrmプリント範囲;
+			objFrm.gudt項目Data = ModH7628DK_Main.gudt項目Data;
+			objFrm.gudtチェックボックス項目Data = ModH7628DK_Main.gudtチェックボックス項目Data;
+			objFrm.gudtラジオボックス項目Data = ModH7628DK_Main.gudtラジオボックス項目Data;
+			ModH7628DK_Main.gHeaderTitle = ModH7628DK_Main.gudt項目Data[0].mstrMemo1.Trim();
+			objFrm.gFrm店舗選択.mudtTENPO_SET = new[] { 1, 2, 3 }.Select(intCd => new Frm店舗選択.mFrm店舗選択.TENPO_SET
+				{ intCd = intCd, strName = new[] { "", "本店", "駅前店", "郊外店" }[intCd], blnTSEL = intCd != 3 }).ToArray();
+			objFrm.gFrm店舗選択.mintTenpo_Max = 3;
+			objFrm.txt年月From.Text = strYYYYMM;
+			objFrm.chk1_1.Checked = objFrm.chk1_2.Checked = objFrm.chk1_3.Checked = true;
+		}
+
+		// Presses function intFunc; the save dialog is answered with strFile, or cancelled when "".
+		public static void Out(mFrmH7628DK frm, int intFunc, string strFile)
+		{
+			var tmr = new Timer { Interval = 200 };
+			tmr.Tick += (o, e) =>
+			{
+				Form objDlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.AcceptButton != null);
+				if (objDlg == null) return;
+				tmr.Stop();
+				if (strFile == "")
+				{
+					objDlg.Close();
+					return;
+				}
+				foreach (Control c in objDlg.Controls)
+				{
+					if (c is ComboBox && c.Text.EndsWith("_H7628DK" + Path.GetExtension(strFile))) c.Text = strFile;
+				}
+				objDlg.AcceptButton.PerformClick();
+			};
+			tmr.Start();
+			Call(frm, "gFrmプリント範囲_Out", intFunc);
+			tmr.Stop();
 		}
 
 		public static object Call(object obj, string strName, params object[] args)
