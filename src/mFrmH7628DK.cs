@@ -267,6 +267,10 @@ namespace H7628DK
 			//画面定義XMLファイルの読込み処理
 			//*****************
 			subXml_画面定義_Read();
+			if (this.IsDisposed)
+			{
+				return;                                                  //画面定義エラーで終了済み
+			}
 
 			//システム会社初期値取得
 			ModH7628DK_Main.gobjSystm.subシステム_Clear_All();
@@ -303,6 +307,10 @@ namespace H7628DK
 		private void FrmH7628DK_Shown(object sender,System.EventArgs e)
 		{
 			int intI = 0;
+			if (this.IsDisposed)
+			{
+				return;                                                  //Load で終了済み（Mono は閉じた後も Shown を起こす）
+			}
 			//='*************************************************
 			//='    Form固有イベント
 			//='*************************************************
@@ -558,6 +566,7 @@ namespace H7628DK
 					wclsCom2 = null;
 					//処理強制終了
 					sr.Close();
+					this.Enabled = true;                                 //無効のままでは Mono が閉じない
 					Close();
 				}
 			}

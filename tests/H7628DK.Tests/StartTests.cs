@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace H7628DK.Tests
@@ -37,6 +39,43 @@ namespace H7628DK.Tests
 				File.WriteAllText(strFile, File.ReadAllText(strFile, ShiftJis()).Replace("顧客売上管理表", "顧客別売上表"), ShiftJis());
 				TestDB.Start(cnn);
 				Assert.Equal("顧客別売上表", ModH7628DK_Main.gudt項目Data[0].mstrMemo1.Trim());
+			}
+			File.Delete(strFile);
+		}
+
+		[Fact]
+		public void UnreadableDefinition_Message90EndsRunWithoutRangeForm()
+		{
+			string strFile = Path.Combine(TestDB.AplDir, "INI", "H7628DK_顧客売上管理表.xml");
+			using (var cnn = TestDB.Create())
+			{
+				TestDB.Reset(cnn);
+				File.WriteAllText(strFile, "<broken");
+				var range = ModH7628DK_Main.gFrmプリント範囲;
+				bool blnMsg = false, blnRange = false;
+				var tmr = new Timer { Interval = 100 };
+				tmr.Tick += (s, e) =>
+				{
+					Form dlg = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.AcceptButton != null);
+					if (range.Visible)
+					{
+						blnRange = true;
+						range.Close();
+					}
+					else if (dlg != null)
+					{
+						blnMsg = true;
+						dlg.AcceptButton.PerformClick();
+					}
+				};
+				tmr.Start();
+				mFrmH7628DK.Main();   // returns only when the run has ended
+				tmr.Stop();
+
+				Assert.True(blnMsg);
+				Assert.False(blnRange);
+				Assert.Null(range.CntHP.mcntHP_NAME[1]);   // never set up
+				Assert.Equal("<broken", File.ReadAllText(strFile));
 			}
 			File.Delete(strFile);
 		}

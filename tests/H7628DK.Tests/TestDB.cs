@@ -53,13 +53,19 @@ namespace H7628DK.Tests
 			}
 		}
 
-		// Starts the program as Main does up to Load, on a fresh module and the given database.
-		public static mFrmH7628DK Start(NpgsqlConnection cnn)
+		// A fresh module on the given database, with the shipped settings beside the exe.
+		public static void Reset(NpgsqlConnection cnn)
 		{
 			Directory.CreateDirectory(Path.Combine(AplDir, "INI"));
 			File.Copy(Path.Combine(Dir, "INI", "初期設定.xml"), Path.Combine(AplDir, "INI", "初期設定.xml"), true);
 			typeof(ModH7628DK_Main).TypeInitializer.Invoke(null, null);
 			ModH7628DK_Main.mcnnMate = cnn;
+		}
+
+		// Starts the program as Main does up to Load, on a fresh module and the given database.
+		public static mFrmH7628DK Start(NpgsqlConnection cnn)
+		{
+			Reset(cnn);
 			var frm = new mFrmH7628DK();
 			Call(frm, "mFrmH7628DK_Load", null, EventArgs.Empty);
 			return frm;
