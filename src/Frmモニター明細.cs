@@ -108,7 +108,7 @@ namespace Frmモニター明細
 				gblnCancel = true;
 				MessageBox.Show(ex.Message, Text);
 			}
-			Close();
+			DialogResult = DialogResult.OK;                              //Close() では窓管理下の Mono で ShowDialog が戻らないことがある
 		}
 
 		//**************************************
