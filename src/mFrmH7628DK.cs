@@ -2000,6 +2000,7 @@ namespace H7628DK
 					//設定
 					FrmH7628DK_設定 FrmKei = new FrmH7628DK_設定();
 					FrmKei.ShowDialog();
+					FrmKei.Dispose();
 					FrmKei = null;
 					ModH7628DK_Main.gFrmプリント範囲.CntFP.cntsubFP_Disp(1);
 
@@ -2096,6 +2097,7 @@ namespace H7628DK
 					}
 					break;
 			}
+			Frm.Dispose();
 			Frm = null;
 		}
 
@@ -2735,6 +2737,9 @@ namespace H7628DK
 							break;
 						case 3:
 							Item = Item + "今" + ",";
+							break;
+						default:
+							Item = Item + ",";
 							break;
 					}
 					Item = Item + Strings.Format(Conversions.ToInteger(dRow["KYAKU"]), "0") + ",";
@@ -4133,6 +4138,9 @@ namespace H7628DK
 					case 3:
 						intYyyymm = 999999;
 						break;
+					default:
+						//今年・昨年のどちらの年度でもない月は合計しない
+						continue;
 				}
 				//店で検索する
 				objKey[0] = Conversions.ToInteger(dRowS["TENPO"]);
