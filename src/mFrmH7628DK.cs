@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
-using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Xml.Serialization;
@@ -151,7 +150,7 @@ namespace H7628DK
 		////作成
 		////2010/09/01
 		////**************************************
-		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]private void mFrmH7628DK_Load(Object pSender,EventArgs pEvent)
+		private void mFrmH7628DK_Load(Object pSender,EventArgs pEvent)
         {
 			//画面起動毎に行う処理
 			
@@ -293,7 +292,7 @@ namespace H7628DK
 			ModH7628DK_Main.gobjBumon.Fnc部門区分２_Get(ref ModH7628DK_Main.gdtbBumonC);
 
 			// Matches the season chooser's tag, so an initial focus event on it is ignored.
-			mintBakGot_e = 105;
+			mintBakGot_e = Frmプリント範囲.mFrmプリント範囲.季節Tag;
 
 		}
 		#endregion
@@ -329,18 +328,14 @@ namespace H7628DK
 			ModH7628DK_Main.gFrmプリント範囲.Frmプリント範囲_Chk3chg += gFrmプリント範囲_Chk3Chg;
 			ModH7628DK_Main.gFrmプリント範囲.mstr画面定義_File = mstr画面定義_File;
 
-			ModH7628DK_Main.gFrmプリント範囲.gudtCommandData = new Frmプリント範囲.mFrmプリント範囲.Command項目[ModH7628DK_Main.gudtCommandData.Length + 1];
 			// The range form uses the module's arrays by reference, so later parsing changes are
-			// visible to it. The array allocated on the line above is replaced.
+			// visible to it.
 			ModH7628DK_Main.gFrmプリント範囲.gudtCommandData = ModH7628DK_Main.gudtCommandData;
 
-			ModH7628DK_Main.gFrmプリント範囲.gudtチェックボックス項目Data = new Frmプリント範囲.mFrmプリント範囲.チェックボックス項目[ModH7628DK_Main.gudtチェックボックス項目Data.Length + 1];
 			ModH7628DK_Main.gFrmプリント範囲.gudtチェックボックス項目Data = ModH7628DK_Main.gudtチェックボックス項目Data;
 
-			ModH7628DK_Main.gFrmプリント範囲.gudtラジオボックス項目Data = new Frmプリント範囲.mFrmプリント範囲.チェックボックス項目[ModH7628DK_Main.gudtラジオボックス項目Data.Length + 1];
 			ModH7628DK_Main.gFrmプリント範囲.gudtラジオボックス項目Data = ModH7628DK_Main.gudtラジオボックス項目Data;
 
-			ModH7628DK_Main.gFrmプリント範囲.gudt項目Data = new Frmプリント範囲.mFrmプリント範囲.項目[ModH7628DK_Main.gudt項目Data.Length + 1];
 			ModH7628DK_Main.gFrmプリント範囲.gudt項目Data = ModH7628DK_Main.gudt項目Data;
 
 			ModH7628DK_Main.gHeaderTitle = Strings.RTrim(ModH7628DK_Main.gudt項目Data[0].mstrMemo1);
@@ -555,7 +550,7 @@ namespace H7628DK
 					subXml_to_項目Data();
 
 				}
-				catch (Exception ex)
+				catch (Exception)
 				{
 					//メッセージの取得
 					clsCommDB.mclsCommDB wclsCom2 = ModH7628DK_Main.gobjCommDB;
@@ -1640,9 +1635,6 @@ namespace H7628DK
 		private void gFrmプリント範囲_ShownGo()
 		{
 			// Handler kept so the ShownGo event has a subscriber.
-			Frmプリント範囲.mFrmプリント範囲 Frm = ModH7628DK_Main.gFrmプリント範囲;
-
-			Frm = null;
 		}
 
 
@@ -1676,9 +1668,6 @@ namespace H7628DK
 		//*****************************************
 		public void gFrmプリント範囲_TxtIn(int e)
 		{
-			int intINdex = e;
-
-
 		}
 
 
@@ -1696,11 +1685,6 @@ namespace H7628DK
 		//*****************************************
 		public void gFrmプリント範囲_TxtChg(int e)
 		{
-			Frmプリント範囲.mFrmプリント範囲 Frm = ModH7628DK_Main.gFrmプリント範囲;
-			int intINdex = e;
-
-
-			Frm = null;
 		}
 
 		//*****************************************
@@ -1717,17 +1701,12 @@ namespace H7628DK
 		public void gFrmプリント範囲_Lost(int e)
 		{
 			//頭から当たらない時はReturn
-			if ((object)ModH7628DK_Main.gFrmプリント範囲 == null)
+			if (ModH7628DK_Main.gFrmプリント範囲 == null)
 				return;
 
 
 			// The cancel flag is cleared on every focus loss, so it affects only the next event.
 			Frmプリント範囲.mFrmプリント範囲 Frm = ModH7628DK_Main.gFrmプリント範囲;
-			//CheckをCancelで落とした場合Return
-			if (Frm.mblnChk_Cancel == false)
-			{
-				int intINdex = e;
-			}
 			Frm.mblnChk_Cancel = false;
 			Frm = null;
 		}
@@ -1954,10 +1933,9 @@ namespace H7628DK
 
 			//得たフォーカスによる分岐
 			Frmプリント範囲.mFrmプリント範囲 Frm = ModH7628DK_Main.gFrmプリント範囲;
-			int Tag = (int)e;
 
 			//季節選択
-			if (Tag == 105)
+			if (e == Frmプリント範囲.mFrmプリント範囲.季節Tag)
 			{
 				// The season chooser is loaded only once per run.
 				if (mblnkisetFree_Get == false)
@@ -2056,11 +2034,8 @@ namespace H7628DK
 							}
 							ModH7628DK_Main.gFrmプリント範囲.CntFP.cntsubFP_Disp(5);
 
-							int wkSConvet;
-							wkSConvet = subPDFFile_Out();
-
 							//ｴｽｺ押下でいきたくないのでこっちで制御する
-							if (wkSConvet == 0)
+							if (subPDFFile_Out() == 0)
 							{
 
 								ModH7628DK_Main.gintPrintType = 3;
@@ -2438,7 +2413,6 @@ namespace H7628DK
 			ModH7628DK_Main.gobjCommDB.mstrCSV_Write_Filter_Chk = ".CSV";
 			ModH7628DK_Main.gobjCommDB.pfcCSV_Write_Main();
 
-			string wkstrFile_Name = ModH7628DK_Main.gobjCommDB.mstrCSV_Write_File_Name;
 			int wkintStatus = ModH7628DK_Main.gobjCommDB.mintCSV_Write_Status;
 			if (wkintStatus == 0)
 			{
@@ -3072,7 +3046,6 @@ namespace H7628DK
 					break;
 				case 2:     //売上データーの処理（昨年）
 				case 3:     //売上データーの処理（今年）
-					Frm = ModH7628DK_Main.gFrmモニター明細;
 					intRow_Cnt = Frm.gdtbOutTableT.Rows.Count;
 					for (intI = 0; intI <= intRow_Cnt - 1; intI++)
 					{
@@ -3088,7 +3061,6 @@ namespace H7628DK
 					break;
 				case 41:        //客数データーの処理(客数
 				case 42:
-					Frm = ModH7628DK_Main.gFrmモニター明細;
 					intRow_Cnt = Frm.gdtbOutTableM.Rows.Count;
 					for (intI = 0; intI <= intRow_Cnt - 1; intI++)
 					{
@@ -3271,11 +3243,9 @@ namespace H7628DK
 			int wkintDATA3;
 			long wkintKyaku;
 			int intTenpo;
-			int intYyyymm;
 			int intYyyymmdd;
 
 			intTenpo = (int)Conversion.Val(RowM["TENPO"]);
-			intYyyymm = (int)Conversion.Val(RowM["YYYYMM"]);
 			wkintKyaku = (long)Conversion.Val(dROW["KYAKU"]);
 			intYyyymmdd = (int)Conversion.Val(dROW["S_DATE"]);
 			wkintDKUBN = (int)Conversion.Val(dROW["DKUBN"]);
@@ -3438,7 +3408,7 @@ namespace H7628DK
 				//入会日なしは新規
 				intReturn = 6;
 			}
-			else if ((int)Math.Round(Conversion.Int((Conversion.Val(dRow["NYUKAI"]) / 100))) == (int)Math.Round(Conversion.Int((intYyyymmdd / 100d))))
+			else if (Conversion.Int(Conversion.Val(dRow["NYUKAI"]) / 100) == Conversion.Int(intYyyymmdd / 100d))
 			{
 				//入会日を含む月の売上は新規
 				intReturn = 6;
@@ -3499,7 +3469,6 @@ namespace H7628DK
 			int wkintYMD2 = 0;
 			int wkintYMD1 = 0;
 			long wkintDATA_Kyaku;
-			object[] objKey = new object[3];
 
 			//日付の計算
 			datDate = Conversions.ToDate(Strings.Format(intYyyymmdd, "0000/00/00"));
@@ -3755,11 +3724,9 @@ namespace H7628DK
 		private void subWork_To_Main()
 		{
 			int intI;
-			int intType;
 			int intTenpo;
 			int intSdate;
 			int intYyyymm;
-			long lngKyaku;
 			object[] objKey = new object[2];
 
 
@@ -3767,10 +3734,8 @@ namespace H7628DK
 			{
 				DataRow dRow = ModH7628DK_Main.gdtbWork.Rows[intI];
 				//指定店分取得
-				intType = (int)Conversion.Val(dRow["TYPE"]);
 				intSdate = (int)Conversion.Val(dRow["SDATE"]);     //処理日
 				intTenpo = (int)Conversion.Val(dRow["TENPO"]);     //店舗
-				lngKyaku = (long)Conversion.Val(dRow["KYAKU"]);
 				intYyyymm = FncYYYYMM_Get(intSdate);
 				if (ModH7628DK_Main.gblnItemTenpo && FncTenpo_Check(intTenpo))
 				{
@@ -3844,13 +3809,11 @@ namespace H7628DK
 			int intType;
 			int intTenpo;
 			int intSdate;
-			int intYyyymm;
 			long lngKyaku;
 			lngKyaku = (long)Conversion.Val(RowW["KYAKU"]);
 			intSdate = (int)Conversion.Val(RowW["SDATE"]);
 			intType = (int)Conversion.Val(RowW["KSUU"]);
 			intTenpo = (int)Conversion.Val(RowM["TENPO"]);
-			intYyyymm = (int)Conversion.Val(RowM["YYYYMM"]);
 			RowM["KYAKU"] = Conversions.ToInteger(RowM["KYAKU"]) + intType;
 			RowM["KKAI_08"] = Conversions.ToInteger(RowM["KKAI_08"]) + intType;
 			if (lngKyaku == 0)
@@ -3927,7 +3890,6 @@ namespace H7628DK
 			string wksbyOrderBy = " TENPO ,NO , YYYYMM ";
 			DataTable dTbl;
 			DataView dView;
-			DataRowView drv;
 			Frmプリント範囲.mFrmプリント範囲 Frm;
 			Frm = ModH7628DK_Main.gFrmプリント範囲;
 
@@ -4055,9 +4017,8 @@ namespace H7628DK
 				// with its totals (NO 99) after them. Clone keeps the primary key, so Rows.Find
 				// still works on the new table.
 				dView.Sort = wksbyOrderBy;
-				foreach (DataRowView drv_loopVariable in dView)
+				foreach (DataRowView drv in dView)
 				{
-					drv = drv_loopVariable;
 					dTbl.ImportRow(drv.Row);
 				}
 				ModH7628DK_Main.gdtbMain.Clear();
@@ -4206,11 +4167,6 @@ namespace H7628DK
 		//***************************************************************************
 		private void subモニター明細_共通項目作成()
 		{
-			Frmモニター明細.mFrmモニター明細 Frm;
-			Frm = ModH7628DK_Main.gFrmモニター明細;
-
-			Frm = null;
-
 		}
 
 		/// <summary>
@@ -4421,7 +4377,6 @@ namespace H7628DK
 			ModH7628DK_Main.gobjCommDB.mstrCSV_Write_Filter_Chk = ".PDF";
 			ModH7628DK_Main.gobjCommDB.pfcCSV_Write_Main();
 
-			string wkstrFile_Name = ModH7628DK_Main.gobjCommDB.mstrCSV_Write_File_Name;
 			int wkintStatus = ModH7628DK_Main.gobjCommDB.mintCSV_Write_Status;
 
 			if (wkintStatus == 0)
