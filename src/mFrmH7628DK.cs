@@ -1302,10 +1302,10 @@ namespace H7628DK
 			ModH7628DK_Main.gintDate3E = obj日付管理.mintEnd年日付;
 			SubgdtbMain_Set(3, ModH7628DK_Main.gintDate3S);
 
-			DateTime strDATE = Conversions.ToDate(Strings.Format(ModH7628DK_Main.gintYYYYMM * 100 + 1, "0000/00/00")).AddYears(-1);
+			DateTime datDate = Conversions.ToDate(Strings.Format(ModH7628DK_Main.gintYYYYMM * 100 + 1, "0000/00/00")).AddYears(-1);
 
-			obj日付管理.mintStartDate = Conversions.ToInteger(Strings.Format(strDATE, "yyyyMMdd"));
-			obj日付管理.mintEndDate = Conversions.ToInteger(Strings.Format(strDATE, "yyyyMMdd"));
+			obj日付管理.mintStartDate = Conversions.ToInteger(Strings.Format(datDate, "yyyyMMdd"));
+			obj日付管理.mintEndDate = Conversions.ToInteger(Strings.Format(datDate, "yyyyMMdd"));
 			obj日付管理.Fnc日付範囲取得();
 			obj日付管理.Fnc年月範囲取得();
 
@@ -1313,10 +1313,10 @@ namespace H7628DK
 			ModH7628DK_Main.gintDate2E = obj日付管理.mintEnd年日付;
 			SubgdtbMain_Set(2, ModH7628DK_Main.gintDate2S);
 
-			strDATE = Conversions.ToDate(Strings.Format(ModH7628DK_Main.gintYYYYMM * 100 + 1, "0000/00/00")).AddYears(-2);
+			datDate = Conversions.ToDate(Strings.Format(ModH7628DK_Main.gintYYYYMM * 100 + 1, "0000/00/00")).AddYears(-2);
 
-			obj日付管理.mintStartDate = Conversions.ToInteger(Strings.Format(strDATE, "yyyyMMdd"));
-			obj日付管理.mintEndDate = Conversions.ToInteger(Strings.Format(strDATE, "yyyyMMdd"));
+			obj日付管理.mintStartDate = Conversions.ToInteger(Strings.Format(datDate, "yyyyMMdd"));
+			obj日付管理.mintEndDate = Conversions.ToInteger(Strings.Format(datDate, "yyyyMMdd"));
 			obj日付管理.Fnc日付範囲取得();
 			obj日付管理.Fnc年月範囲取得();
 
@@ -1345,7 +1345,7 @@ namespace H7628DK
 			int intJ = 0;
 			int intL = 0;
 			int intYYYYMM = 0;
-			DateTime strDATE;
+			DateTime datDate;
 			object[] obj検索キー = new object[2];
 
 
@@ -1353,8 +1353,8 @@ namespace H7628DK
 			{
 
 				//年月度の作成
-				strDATE = Conversions.ToDate(Strings.Format(FncYYYYMM_Get(intDate) * 100 + 1, "0000/00/00")).AddMonths(intI);
-				intYYYYMM = Conversions.ToInteger(Strings.Format(strDATE, "yyyyMM"));
+				datDate = Conversions.ToDate(Strings.Format(FncYYYYMM_Get(intDate) * 100 + 1, "0000/00/00")).AddMonths(intI);
+				intYYYYMM = Conversions.ToInteger(Strings.Format(datDate, "yyyyMM"));
 
 
 				if (ModH7628DK_Main.gblnItemTenpo)
@@ -1429,7 +1429,7 @@ namespace H7628DK
 
 		#region 各マスタ関係取得
 		//**************************************
-		//決済方法マスタの取得
+		//顧客マスタ（入会日）の取得
 		//引数
 		//なし
 		//
@@ -1444,11 +1444,11 @@ namespace H7628DK
 			bool blnReturn = true;
 			// Fills gdtbKmf with customer codes and join dates, which FncKYAKU_Type_GET reads. The
 			// run stops if this returns false.
-			clsKMF.mclsKMF obj決済 = ModH7628DK_Main.gobjKmf;
-			obj決済.mintKaisya = ModH7628DK_Main.gintIni会社;
-			blnReturn = obj決済.FncKMF_DataTable_NYUKAI(ref ModH7628DK_Main.gdtbKmf,false);
+			clsKMF.mclsKMF obj顧客 = ModH7628DK_Main.gobjKmf;
+			obj顧客.mintKaisya = ModH7628DK_Main.gintIni会社;
+			blnReturn = obj顧客.FncKMF_DataTable_NYUKAI(ref ModH7628DK_Main.gdtbKmf,false);
 
-			obj決済 = null;
+			obj顧客 = null;
 			return blnReturn;
 		}
 
@@ -2081,7 +2081,7 @@ namespace H7628DK
 		//*****************************************
 		private bool fnc実行条件チェック()
 		{
-			bool fnc実行条件チェック = true;
+			bool blnReturn = true;
 			Frmプリント範囲.mFrmプリント範囲 Frm;
 			Frm = ModH7628DK_Main.gFrmプリント範囲;
 
@@ -2094,8 +2094,8 @@ namespace H7628DK
 				}
 				Frm.CntFP.cntsubFP_Disp(5);
 				//実行条件なしの場合
-				fnc実行条件チェック = false;
-				return fnc実行条件チェック;
+				blnReturn = false;
+				return blnReturn;
 			}
 
 			if (!(Frm.chk1_1.Checked | Frm.chk1_2.Checked | Frm.chk1_3.Checked))
@@ -2107,13 +2107,13 @@ namespace H7628DK
 				}
 				Frm.CntFP.cntsubFP_Disp(5);
 				//実行条件なしの場合
-				fnc実行条件チェック = false;
-				return fnc実行条件チェック;
+				blnReturn = false;
+				return blnReturn;
 			}
 
 			Frm = null;
 
-			return fnc実行条件チェック;
+			return blnReturn;
 
 		}
 
@@ -2481,7 +2481,7 @@ namespace H7628DK
 			// Writes the title line with pfcCSV_Write_Item's second argument false, and every
 			// later line with true. Returns false on the first failed write, and later lines are
 			// then skipped.
-			bool fncCSV_Write_Head;
+			bool blnReturn;
 			string wkCSVData = Strings.Replace(Strings.Replace(ModH7628DK_Main.gHeaderTitle, "　", "", 1, - 1, CompareMethod.Binary), " ", "", 1, - 1, CompareMethod.Binary) + "(" + ModH7628DK_Main.gstrPGMID + ")\r\n";
 
 			if (ModH7628DK_Main.gobjCommDB.pfcCSV_Write_Item(ModH7628DK_Main.gstrPGMID, false, wkCSVData) == true)
@@ -2489,11 +2489,11 @@ namespace H7628DK
 				if (fncCSV_Write_Title() == true)
 				{
 
-					fncCSV_Write_Head = true;
+					blnReturn = true;
 				}
 				else
 				{
-					fncCSV_Write_Head = false;
+					blnReturn = false;
 				}
 			}
 			else
@@ -2502,9 +2502,9 @@ namespace H7628DK
 				{
 					Interaction.MsgBox(ModH7628DK_Main.gobjCommDB.mstrMsg_1, Constants.vbOKOnly, null);
 				}
-				fncCSV_Write_Head = false;
+				blnReturn = false;
 			}
-			return fncCSV_Write_Head;
+			return blnReturn;
 		}
 
 		//***************************************************************************
@@ -2516,7 +2516,7 @@ namespace H7628DK
 		//***************************************************************************
 		private bool fncCSV_Write_Title()
 		{
-			bool fncCSV_Write_Title;
+			bool blnReturn;
 			//
 			string wkCSVData;
 			//日付
@@ -2529,7 +2529,7 @@ namespace H7628DK
 			if (ModH7628DK_Main.gobjCommDB.pfcCSV_Write_Item(ModH7628DK_Main.gstrPGMID, true, wkCSVData) == true)
 			{
 				//        呼出し回数:1回
-				fncCSV_Write_Title = true;
+				blnReturn = true;
 			}
 			else
 			{
@@ -2537,10 +2537,10 @@ namespace H7628DK
 				{
 					Interaction.MsgBox(ModH7628DK_Main.gobjCommDB.mstrMsg_1, Constants.vbOKOnly, null);
 				}
-				fncCSV_Write_Title = false;
+				blnReturn = false;
 			}
 
-			if (fncCSV_Write_Title == true)
+			if (blnReturn == true)
 			{
 				wkCSVData = "";
 				wkCSVData = wkCSVData + ",,,,,,,,,"; //店番
@@ -2551,7 +2551,7 @@ namespace H7628DK
 				if (ModH7628DK_Main.gobjCommDB.pfcCSV_Write_Item(ModH7628DK_Main.gstrPGMID, true, wkCSVData) == true)
 				{
 					//    呼出し回数:1回
-					fncCSV_Write_Title = true;
+					blnReturn = true;
 				}
 				else
 				{
@@ -2559,10 +2559,10 @@ namespace H7628DK
 					{
 						Interaction.MsgBox(ModH7628DK_Main.gobjCommDB.mstrMsg_1, Constants.vbOKOnly, null);
 					}
-					fncCSV_Write_Title = false;
+					blnReturn = false;
 				}
 
-				if (fncCSV_Write_Title == true)
+				if (blnReturn == true)
 				{
 					wkCSVData = "";
 					wkCSVData = wkCSVData + ",,,,,,,,,";
@@ -2582,7 +2582,7 @@ namespace H7628DK
 					if (ModH7628DK_Main.gobjCommDB.pfcCSV_Write_Item(ModH7628DK_Main.gstrPGMID, true, wkCSVData) == true)
 					{
 						//        呼出し回数:1回
-						fncCSV_Write_Title = true;
+						blnReturn = true;
 					}
 					else
 					{
@@ -2590,10 +2590,10 @@ namespace H7628DK
 						{
 							Interaction.MsgBox(ModH7628DK_Main.gobjCommDB.mstrMsg_1, Constants.vbOKOnly, null);
 						}
-						fncCSV_Write_Title = false;
+						blnReturn = false;
 					}
 
-					if (fncCSV_Write_Title == true)
+					if (blnReturn == true)
 					{
 						wkCSVData = "";
 						ModH7628DK_Main.帳票ヘッダー項目[] wkuudt帳票ヘッダー項目 = ModH7628DK_Main.gudt帳票ヘッダー項目Data;
@@ -2642,7 +2642,7 @@ namespace H7628DK
 						if (ModH7628DK_Main.gobjCommDB.pfcCSV_Write_Item(ModH7628DK_Main.gstrPGMID, true, wkCSVData) == true)
 						{
 							//        呼出し回数:1回
-							fncCSV_Write_Title = true;
+							blnReturn = true;
 						}
 						else
 						{
@@ -2650,7 +2650,7 @@ namespace H7628DK
 							{
 								Interaction.MsgBox(ModH7628DK_Main.gobjCommDB.mstrMsg_1, Constants.vbOKOnly, null);
 							}
-							fncCSV_Write_Title = false;
+							blnReturn = false;
 						}
 
 					}
@@ -2660,7 +2660,7 @@ namespace H7628DK
 
 			}
 
-			return fncCSV_Write_Title;
+			return blnReturn;
 
 		}
 
@@ -2674,9 +2674,9 @@ namespace H7628DK
 		private bool fncCSV_Write_Item()
 		{
 			//
-			bool fncCSV_Write_Item = true;
+			bool blnReturn = true;
 			int W_ROW;
-			int j, k;
+			int intYyyymm, k;
 			System.Data.DataRow dRow;
 			string Item = "";
 
@@ -2684,10 +2684,10 @@ namespace H7628DK
 			{
 				dRow = ModH7628DK_Main.gdtbMain.Rows[W_ROW];
 				//指定店分取得
-				j = Conversions.ToInteger(dRow["YYYYMM"]);
+				intYyyymm = Conversions.ToInteger(dRow["YYYYMM"]);
 				// YYYYMM values from 900000 up are the year-total rows, and the CSV leaves them
 				// out.
-				if (j < 900000)
+				if (intYyyymm < 900000)
 				{
 					Item = "";
 					Item = Item + Strings.Format(Conversions.ToInteger(dRow["TENPO"]), "0") + ",";
@@ -2750,10 +2750,10 @@ namespace H7628DK
 
 					for (k = 1; k <= 6; k++)
 					{
-						string siire_kai = "UKAI_" + Strings.Format(k, "00");
-						string siire_kin = "UKIN_" + Strings.Format(k, "00");
-						Item = Item + Strings.Format(Conversions.ToInteger(dRow[siire_kai]), "0") + ",";
-						Item = Item + Strings.Format(Conversions.ToInteger(dRow[siire_kin]), "0") + ",";
+						string uri_kai = "UKAI_" + Strings.Format(k, "00");
+						string uri_kin = "UKIN_" + Strings.Format(k, "00");
+						Item = Item + Strings.Format(Conversions.ToInteger(dRow[uri_kai]), "0") + ",";
+						Item = Item + Strings.Format(Conversions.ToInteger(dRow[uri_kin]), "0") + ",";
 					}
 
 					if (ModH7628DK_Main.gobjCommDB.pfcCSV_Write_Item(ModH7628DK_Main.gstrPGMID, true, Item) == false)
@@ -2762,14 +2762,14 @@ namespace H7628DK
 						{
 							Interaction.MsgBox(ModH7628DK_Main.gobjCommDB.mstrMsg_1, Constants.vbOKOnly, null);
 						}
-						fncCSV_Write_Item = false;
-						return fncCSV_Write_Item;
+						blnReturn = false;
+						return blnReturn;
 					}
 				}
 
 			}
 
-			return fncCSV_Write_Item;
+			return blnReturn;
 
 		}
 		#endregion
@@ -3074,41 +3074,40 @@ namespace H7628DK
 
 		/// <summary>
 		/// Records one visit per shop, customer and date for cash rows (DKUBN 0) that have a
-		/// customer number above 0. Duplicates collapse on the three-column key. The date goes into
-		/// YYYYMMDD even though the local is named intYyyymm.
+		/// customer number above 0. Duplicates collapse on the three-column key.
 		/// </summary>
 		private void subData_Syori_KYAKU(int intType, DataRow dRow)
 		{
 			int intTenpo;
-			int intYyyymm;
+			int intYyyymmdd;
 			int wkintDkubn;
-			long wkintKyaku;
+			long wklngKyaku;
 			object[] objKey = new object[3];
 
 			wkintDkubn = (int)Conversion.Val(dRow["DKUBN"]);
 			if (wkintDkubn == 0)
 			{
 				//現金客数集計
-				wkintKyaku = (long)Conversion.Val(dRow["KYAKU"]);
+				wklngKyaku = (long)Conversion.Val(dRow["KYAKU"]);
 				intTenpo = (int)Conversion.Val(dRow["TENPO"]);
-				intYyyymm = (int)Conversion.Val(dRow["S_DATE"]);
+				intYyyymmdd = (int)Conversion.Val(dRow["S_DATE"]);
 
-				if (wkintKyaku > 0)
+				if (wklngKyaku > 0)
 				{
 					// The same visit is stored under the shop code, 99998 and 99999 as selected.
 					// This lets each report row find history under its own TENPO.
 					if (ModH7628DK_Main.gblnItemTenpo && FncTenpo_Check(intTenpo))
 					{
 						objKey[0] = intTenpo;
-						objKey[1] = wkintKyaku;
-						objKey[2] = intYyyymm;
+						objKey[1] = wklngKyaku;
+						objKey[2] = intYyyymmdd;
 						DataRow row = ModH7628DK_Main.gdtbKyaku.Rows.Find(objKey);
 						if ((row == null))
 						{
 							row = ModH7628DK_Main.gdtbKyaku.NewRow();
 							row["TENPO"] = intTenpo;
-							row["KYAKU"] = wkintKyaku;
-							row["YYYYMMDD"] = intYyyymm;
+							row["KYAKU"] = wklngKyaku;
+							row["YYYYMMDD"] = intYyyymmdd;
 							ModH7628DK_Main.gdtbKyaku.Rows.Add(row);
 						}
 					}
@@ -3116,15 +3115,15 @@ namespace H7628DK
 					if (ModH7628DK_Main.gblnSiteiTenpo && FncTenpo_Check(intTenpo))
 					{
 						objKey[0] = 99998;
-						objKey[1] = wkintKyaku;
-						objKey[2] = intYyyymm;
+						objKey[1] = wklngKyaku;
+						objKey[2] = intYyyymmdd;
 						DataRow row = ModH7628DK_Main.gdtbKyaku.Rows.Find(objKey);
 						if ((row == null))
 						{
 							row = ModH7628DK_Main.gdtbKyaku.NewRow();
 							row["TENPO"] = 99998;
-							row["KYAKU"] = wkintKyaku;
-							row["YYYYMMDD"] = intYyyymm;
+							row["KYAKU"] = wklngKyaku;
+							row["YYYYMMDD"] = intYyyymmdd;
 							ModH7628DK_Main.gdtbKyaku.Rows.Add(row);
 						}
 					}
@@ -3132,15 +3131,15 @@ namespace H7628DK
 					if (ModH7628DK_Main.gblnAllTenpo)
 					{
 						objKey[0] = 99999;
-						objKey[1] = wkintKyaku;
-						objKey[2] = intYyyymm;
+						objKey[1] = wklngKyaku;
+						objKey[2] = intYyyymmdd;
 						DataRow row = ModH7628DK_Main.gdtbKyaku.Rows.Find(objKey);
 						if ((row == null))
 						{
 							row = ModH7628DK_Main.gdtbKyaku.NewRow();
 							row["TENPO"] = 99999;
-							row["KYAKU"] = wkintKyaku;
-							row["YYYYMMDD"] = intYyyymm;
+							row["KYAKU"] = wklngKyaku;
+							row["YYYYMMDD"] = intYyyymmdd;
 							ModH7628DK_Main.gdtbKyaku.Rows.Add(row);
 						}
 					}
@@ -3159,11 +3158,9 @@ namespace H7628DK
 			int intTenpo;
 			int intYyyymm;
 			int intYyyymmdd;
-			long wkintKyaku;
 			object[] objKey = new object[2];
 
 
-			wkintKyaku = (long)Conversion.Val(dROW["KYAKU"]);
 			intTenpo = (int)Conversion.Val(dROW["TENPO"]);
 			intYyyymmdd = (int)Conversion.Val(dROW["S_DATE"]);
 			intYyyymm = FncYYYYMM_Get(intYyyymmdd);
@@ -3241,12 +3238,12 @@ namespace H7628DK
 			int wkintDATA1;
 			int wkintDATA2;
 			int wkintDATA3;
-			long wkintKyaku;
+			long wklngKyaku;
 			int intTenpo;
 			int intYyyymmdd;
 
 			intTenpo = (int)Conversion.Val(RowM["TENPO"]);
-			wkintKyaku = (long)Conversion.Val(dROW["KYAKU"]);
+			wklngKyaku = (long)Conversion.Val(dROW["KYAKU"]);
 			intYyyymmdd = (int)Conversion.Val(dROW["S_DATE"]);
 			wkintDKUBN = (int)Conversion.Val(dROW["DKUBN"]);
 			wkintDATA1 = (int)Conversion.Val(dROW["DATA1"]);
@@ -3262,14 +3259,14 @@ namespace H7628DK
 					// returning-customer buckets 1–4. KKIN_07 receives the sales with no customer.
 					// New customers (6) go only to KKIN_06.
 					RowM["KKIN_08"] = Conversions.ToInteger(RowM["KKIN_08"]) + wkintDATA3;
-					if (wkintKyaku == 0)
+					if (wklngKyaku == 0)
 					{
 						//顧客なし（フリー）
 						RowM["KKIN_07"] = Conversions.ToInteger(RowM["KKIN_07"]) + wkintDATA3;
 					}
 					else
 					{
-						switch (FncKYAKU_Type_GET(wkintKyaku, intTenpo, intYyyymmdd))
+						switch (FncKYAKU_Type_GET(wklngKyaku, intTenpo, intYyyymmdd))
 						{
 							case 1: //3ヶ月未満
 								RowM["KKIN_01"] = Conversions.ToInteger(RowM["KKIN_01"]) + wkintDATA3;
@@ -3468,7 +3465,7 @@ namespace H7628DK
 			int wkintTENPO;
 			int wkintYMD2 = 0;
 			int wkintYMD1 = 0;
-			long wkintDATA_Kyaku;
+			long wklngDATA_Kyaku;
 
 			//日付の計算
 			datDate = Conversions.ToDate(Strings.Format(intYyyymmdd, "0000/00/00"));
@@ -3493,12 +3490,12 @@ namespace H7628DK
 			{
 				DataRow dRow = ModH7628DK_Main.gdtbKyaku.Rows[intI];
 				wkintTENPO = (int)Conversion.Val(dRow["TENPO"]);
-				wkintDATA_Kyaku = (long)Conversion.Val(dRow["KYAKU"]);
+				wklngDATA_Kyaku = (long)Conversion.Val(dRow["KYAKU"]);
 				int wkintYyyymmdd = (int)Conversion.Val(dRow["YYYYMMDD"]);
 
 				// Only visits recorded under the same TENPO key count. A shop row, the 99998 row
 				// and the 99999 row therefore each look up their own copy of the visits.
-				if (intTenpo == wkintTENPO && lngkyaku == wkintDATA_Kyaku)
+				if (intTenpo == wkintTENPO && lngkyaku == wklngDATA_Kyaku)
 				{
 					if (wkintYyyymmdd >= wkintYMD1 && wkintYyyymmdd <= wkintYMD2)
 					{
@@ -3806,43 +3803,43 @@ namespace H7628DK
 		//********************
 		private void subMain_Update_客数(ref DataRow RowM, DataRow RowW)
 		{
-			int intType;
+			int intKsuu;
 			int intTenpo;
 			int intSdate;
 			long lngKyaku;
 			lngKyaku = (long)Conversion.Val(RowW["KYAKU"]);
 			intSdate = (int)Conversion.Val(RowW["SDATE"]);
-			intType = (int)Conversion.Val(RowW["KSUU"]);
+			intKsuu = (int)Conversion.Val(RowW["KSUU"]);
 			intTenpo = (int)Conversion.Val(RowM["TENPO"]);
-			RowM["KYAKU"] = Conversions.ToInteger(RowM["KYAKU"]) + intType;
-			RowM["KKAI_08"] = Conversions.ToInteger(RowM["KKAI_08"]) + intType;
+			RowM["KYAKU"] = Conversions.ToInteger(RowM["KYAKU"]) + intKsuu;
+			RowM["KKAI_08"] = Conversions.ToInteger(RowM["KKAI_08"]) + intKsuu;
 			if (lngKyaku == 0)
 			{
 				//顧客なし（フリー）
-				RowM["KKAI_07"] = Conversions.ToInteger(RowM["KKAI_07"]) + intType;
+				RowM["KKAI_07"] = Conversions.ToInteger(RowM["KKAI_07"]) + intKsuu;
 			}
 			else
 			{
 				switch (FncKYAKU_Type_GET(lngKyaku, intTenpo, intSdate))
 				{
 					case 1: //3ヶ月未満
-						RowM["KKAI_01"] = Conversions.ToInteger(RowM["KKAI_01"]) + intType;
-						RowM["KKAI_05"] = Conversions.ToInteger(RowM["KKAI_05"]) + intType;
+						RowM["KKAI_01"] = Conversions.ToInteger(RowM["KKAI_01"]) + intKsuu;
+						RowM["KKAI_05"] = Conversions.ToInteger(RowM["KKAI_05"]) + intKsuu;
 						break;
 					case 2: //6ヶ月未満
-						RowM["KKAI_02"] = Conversions.ToInteger(RowM["KKAI_02"]) + intType;
-						RowM["KKAI_05"] = Conversions.ToInteger(RowM["KKAI_05"]) + intType;
+						RowM["KKAI_02"] = Conversions.ToInteger(RowM["KKAI_02"]) + intKsuu;
+						RowM["KKAI_05"] = Conversions.ToInteger(RowM["KKAI_05"]) + intKsuu;
 						break;
 					case 3: //12ヶ月未満
-						RowM["KKAI_03"] = Conversions.ToInteger(RowM["KKAI_03"]) + intType;
-						RowM["KKAI_05"] = Conversions.ToInteger(RowM["KKAI_05"]) + intType;
+						RowM["KKAI_03"] = Conversions.ToInteger(RowM["KKAI_03"]) + intKsuu;
+						RowM["KKAI_05"] = Conversions.ToInteger(RowM["KKAI_05"]) + intKsuu;
 						break;
 					case 4: //12ヶ月以上
-						RowM["KKAI_04"] = Conversions.ToInteger(RowM["KKAI_04"]) + intType;
-						RowM["KKAI_05"] = Conversions.ToInteger(RowM["KKAI_05"]) + intType;
+						RowM["KKAI_04"] = Conversions.ToInteger(RowM["KKAI_04"]) + intKsuu;
+						RowM["KKAI_05"] = Conversions.ToInteger(RowM["KKAI_05"]) + intKsuu;
 						break;
 					case 6: //新顧客
-						RowM["KKAI_06"] = Conversions.ToInteger(RowM["KKAI_06"]) + intType;
+						RowM["KKAI_06"] = Conversions.ToInteger(RowM["KKAI_06"]) + intKsuu;
 						break;
 				}
 			}
@@ -3886,7 +3883,7 @@ namespace H7628DK
 		/// </summary>
 		private bool Fncプリント実行処理()
 		{
-			bool Fncプリント実行処理 = true;
+			bool blnReturn = true;
 			string wksbyOrderBy = " TENPO ,NO , YYYYMM ";
 			DataTable dTbl;
 			DataView dView;
@@ -3924,7 +3921,7 @@ namespace H7628DK
 			ModH7628DK_Main.gdtbWork.Clear();
 			mdecRec_Cnt = 0;
 
-			if (Fncプリント実行処理)
+			if (blnReturn)
 			{
 				Frm.CntFP.mcntFPintPbar[1] = 2;
 				Frm.CntFP.cntsubFP_Disp(6);
@@ -3937,57 +3934,57 @@ namespace H7628DK
 				Sub日付管理_Set();
 				obj日付管理 = null;
 			}
-			if (Fncプリント実行処理)
+			if (blnReturn)
 			{
 				Frm.CntFP.mcntFPintPbar[1] = 3;
 				Frm.CntFP.cntsubFP_Disp(6);
 				Frm.CntFP.Refresh();
-				//決済方法マスタ取得
-				Fncプリント実行処理 = FncKMF_Nyukai_Get();
+				//顧客マスタ（入会日）取得
+				blnReturn = FncKMF_Nyukai_Get();
 			}
 
-			if (Fncプリント実行処理)
+			if (blnReturn)
 			{
 				Frm.CntFP.mcntFPintPbar[1] = 4;
 				Frm.CntFP.cntsubFP_Disp(6);
 				Frm.CntFP.Refresh();
-				Fncプリント実行処理 = Fncデーター取得_売上(1);
+				blnReturn = Fncデーター取得_売上(1);
 			}
-			if (Fncプリント実行処理)
+			if (blnReturn)
 			{
 				Frm.CntFP.mcntFPintPbar[1] = 5;
 				Frm.CntFP.cntsubFP_Disp(6);
 				Frm.CntFP.Refresh();
-				Fncプリント実行処理 = Fncデーター取得_売上(2);
+				blnReturn = Fncデーター取得_売上(2);
 			}
-			if (Fncプリント実行処理)
+			if (blnReturn)
 			{
 				Frm.CntFP.mcntFPintPbar[1] = 6;
 				Frm.CntFP.cntsubFP_Disp(6);
 				Frm.CntFP.Refresh();
-				Fncプリント実行処理 = Fncデーター取得_売上(3);
+				blnReturn = Fncデーター取得_売上(3);
 			}
 			//客数抽出
 
-			if (Fncプリント実行処理)
+			if (blnReturn)
 			{
 				Frm.CntFP.mcntFPintPbar[1] = 7;
 				Frm.CntFP.cntsubFP_Disp(6);
 				Frm.CntFP.Refresh();
-				Fncプリント実行処理 = Fnc客数_Get(41);
+				blnReturn = Fnc客数_Get(41);
 			}
-			if (Fncプリント実行処理)
+			if (blnReturn)
 			{
 				Frm.CntFP.mcntFPintPbar[1] = 8;
 				Frm.CntFP.cntsubFP_Disp(6);
 				Frm.CntFP.Refresh();
-				Fncプリント実行処理 = Fnc客数_Get(42);
+				blnReturn = Fnc客数_Get(42);
 			}
 			//ワーク売り上げテーブルの集計値算出
 
 			//0客数の取得
 
-			if (Fncプリント実行処理)
+			if (blnReturn)
 			{
 				Frm.CntFP.mcntFPintPbar[1] = 9;
 				Frm.CntFP.cntsubFP_Disp(6);
@@ -3997,15 +3994,15 @@ namespace H7628DK
 				subWork_To_Main();
 			}
 			//合計テーブルの作成処理
-			if (Fncプリント実行処理)
+			if (blnReturn)
 			{
 				Frm.CntFP.mcntFPintPbar[1] = 10;
 				Frm.CntFP.cntsubFP_Disp(6);
 				Frm.CntFP.Refresh();
-				Fncプリント実行処理 = FncgdtbMain_店舗合計();
+				blnReturn = FncgdtbMain_店舗合計();
 			}
 			//並べ替え
-			if (Fncプリント実行処理)
+			if (blnReturn)
 			{
 				Frm.CntFP.mcntFPintPbar[1] = 11;
 				Frm.CntFP.cntsubFP_Disp(6);
@@ -4025,7 +4022,7 @@ namespace H7628DK
 				ModH7628DK_Main.gdtbMain = dTbl;
 			}
 			//件数チェック
-			if (Fncプリント実行処理)
+			if (blnReturn)
 			{
 				Frm.CntFP.mcntFPintPbar[1] = 12;
 				Frm.CntFP.cntsubFP_Disp(6);
@@ -4057,7 +4054,7 @@ namespace H7628DK
 			Frm.CntFP.Refresh();
 			Frm = null;
 
-			return Fncプリント実行処理;
+			return blnReturn;
 		}
 
 		//**************************************
@@ -4074,7 +4071,7 @@ namespace H7628DK
 		//**************************************
 		private bool FncgdtbMain_店舗合計()
 		{
-			bool FncgdtbMain_店舗合計 = true;
+			bool blnReturn = true;
 			int intYyyymm = 0;
 			DataRow dRow;
 			DataRow dRowS;
@@ -4123,7 +4120,7 @@ namespace H7628DK
 				}
 			}
 
-			return FncgdtbMain_店舗合計;
+			return blnReturn;
 
 		}
 
@@ -4152,10 +4149,10 @@ namespace H7628DK
 			}
 			for (int intI = 1; intI <= 6; intI++)
 			{
-				string siire_kai = "UKAI_" + Strings.Format(intI, "00");
-				string siire_kin = "UKIN_" + Strings.Format(intI, "00");
-				RowM[siire_kai] = Conversions.ToInteger(RowM[siire_kai]) + Conversions.ToInteger(RowS[siire_kai]);
-				RowM[siire_kin] = Conversions.ToInteger(RowM[siire_kin]) + Conversions.ToInteger(RowS[siire_kin]);
+				string uri_kai = "UKAI_" + Strings.Format(intI, "00");
+				string uri_kin = "UKIN_" + Strings.Format(intI, "00");
+				RowM[uri_kai] = Conversions.ToInteger(RowM[uri_kai]) + Conversions.ToInteger(RowS[uri_kai]);
+				RowM[uri_kin] = Conversions.ToInteger(RowM[uri_kin]) + Conversions.ToInteger(RowS[uri_kin]);
 			}
 		}
 
