@@ -15,7 +15,7 @@ namespace Frmモニター明細
 		public NpgsqlConnection gcnnMate;                 //ＤＢコネクション
 		public int gintBaraType = 0;
 		public int gintTABLE = 0;                          //対象テーブル（1=売上ＴＲ URTZT/URTZM）
-		public bool gblnGeT明細 = false;                   //URTZM を取得
+		public bool gblnGet明細 = false;                   //URTZM を取得
 		public bool gblnGet合計 = false;                   //URTZT を取得
 		public bool gblnFrmDisp = false;                   //True=取得中を表示
 		public bool gblnSort = false;                      //True=S_DATE, REGNO, KUBN, DENP, GNO 順
@@ -98,7 +98,7 @@ namespace Frmモニター明細
 				{
 					gdtbOutTableT = fncTable取得("URTZT", mstr項目T, true);
 				}
-				if (gblnGeT明細)
+				if (gblnGet明細)
 				{
 					gdtbOutTableM = fncTable取得("URTZM", mstr項目M, false);
 				}

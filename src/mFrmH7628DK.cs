@@ -235,7 +235,7 @@ namespace H7628DK
 			ModH7628DK_Main.gintIni端末     = Conversions.ToInteger(ModH7628DK_Main.gobjCommDB.Xml初期設定.Xml端末);
 			ModH7628DK_Main.gstrIni端末名称 =  ModH7628DK_Main.gobjCommDB.Xml初期設定.Xml端末名称;
 			ModH7628DK_Main.glngIni担当者   = Conversions.ToLong(ModH7628DK_Main.gobjCommDB.Xml初期設定.Xml担当者);
-            ModH7628DK_Main.gintInt複数起動 = Conversions.ToInteger(ModH7628DK_Main.gobjCommDB.Xml初期設定.Xml複数起動);
+            ModH7628DK_Main.gintIni複数起動 = Conversions.ToInteger(ModH7628DK_Main.gobjCommDB.Xml初期設定.Xml複数起動);
             ModH7628DK_Main.gstrIniオラクル =  ModH7628DK_Main.gobjCommDB.Xml初期設定.Xmlオラクル;
 			ModH7628DK_Main.gstrIniCSV_READ_PATH = ModH7628DK_Main.gobjCommDB.Xml初期設定.XmlCSV_READ_PATH;
 			ModH7628DK_Main.gstrIniCSV_READ_PATHLast = ModH7628DK_Main.gobjCommDB.Xml初期設定.XmlCSV_READ_PATHLast;
@@ -453,21 +453,21 @@ namespace H7628DK
 			Frmプリント範囲.mFrmプリント範囲.チェックボックス項目[] wkuudtラジオボックス = ModH7628DK_Main.gFrmプリント範囲.gudtラジオボックス項目Data;
 			if (wkuudtラジオボックス[2].mintFlag == 1)
 			{
-				if (Strings.Len(ModH7628DK_Main.gudtCommandData[1].mstrConnand) == 0)
+				if (Strings.Len(ModH7628DK_Main.gudtCommandData[1].mstrCommand) == 0)
 				{
 					wkuudtラジオボックス[2].mblnchkNm6_Chk = true;
 				}
-				else if (!Information.IsNumeric(ModH7628DK_Main.gudtCommandData[1].mstrConnand))
+				else if (!Information.IsNumeric(ModH7628DK_Main.gudtCommandData[1].mstrCommand))
 				{
 					wkuudtラジオボックス[2].mblnchkNm6_Chk = true;
 				}
-				else if (Conversions.ToInteger(ModH7628DK_Main.gudtCommandData[1].mstrConnand) == 0)
+				else if (Conversions.ToInteger(ModH7628DK_Main.gudtCommandData[1].mstrCommand) == 0)
 				{
 					wkuudtラジオボックス[2].mblnchkNm6_Chk = true;
 				}
 				else
 				{
-					switch (Conversions.ToInteger(ModH7628DK_Main.gudtCommandData[1].mstrConnand))
+					switch (Conversions.ToInteger(ModH7628DK_Main.gudtCommandData[1].mstrCommand))
 					{
 						case 1:
 							wkuudtラジオボックス[2].mblnchkNm1_Chk = true;
@@ -1197,23 +1197,23 @@ namespace H7628DK
 			{
 				if (wkintI == 0)
 				{
-					ModH7628DK_Main.gudtCommandData[1].mstrConnand = strData[0];
+					ModH7628DK_Main.gudtCommandData[1].mstrCommand = strData[0];
 				}
 				else if (wkintI == 1)
 				{
-					ModH7628DK_Main.gudtCommandData[2].mstrConnand = strData[1];
+					ModH7628DK_Main.gudtCommandData[2].mstrCommand = strData[1];
 				}
 				else if (wkintI == 2)
 				{
-					ModH7628DK_Main.gudtCommandData[3].mstrConnand = strData[2];
+					ModH7628DK_Main.gudtCommandData[3].mstrCommand = strData[2];
 				}
 				else if (wkintI == 3)
 				{
-					ModH7628DK_Main.gudtCommandData[4].mstrConnand = strData[3];
+					ModH7628DK_Main.gudtCommandData[4].mstrCommand = strData[3];
 				}
 				else if (wkintI == 4)
 				{
-					ModH7628DK_Main.gudtCommandData[5].mstrConnand = strData[4];
+					ModH7628DK_Main.gudtCommandData[5].mstrCommand = strData[4];
 				}
 
 			}
@@ -1470,7 +1470,7 @@ namespace H7628DK
 			Frm.subPara_new();
 			Frm.gintBaraType = 0;
 			Frm.gintTABLE = (int)enmTABLE.売上ＴＲ;
-			Frm.gblnGeT明細 = false;
+			Frm.gblnGet明細 = false;
 			Frm.gblnGet合計 = true;
 			Frm.gblnFrmDisp = true;    //TRUE=FrmCtrlVisible
 			Frm.gblnSort = false;   //並べ替え Sort = T2_SDATE , REGNO , KUBN , DENP , GNO
@@ -1566,7 +1566,7 @@ namespace H7628DK
 			Frm.subPara_new();
 			Frm.gintBaraType = 0;
 			Frm.gintTABLE = (int)enmTABLE.売上ＴＲ;
-			Frm.gblnGeT明細 = true;
+			Frm.gblnGet明細 = true;
 			Frm.gblnGet合計 = false;
 			Frm.gblnFrmDisp = true;    //TRUE=FrmCtrlVisible
 			Frm.gblnSort = false;   //並べ替え Sort = T2_SDATE , REGNO , KUBN , DENP , GNO
@@ -3421,7 +3421,10 @@ namespace H7628DK
 		/// <summary>
 		/// Checks the windows in order 3, 6, 12 and returns on the first hit, so the most recent
 		/// visit decides the bucket. A customer seen in both the last 3 and the last 9 months gets
-		/// 1.
+		/// 1. The windows end the day before the sale and do not overlap: [date-3 months, date-1
+		/// day], [date-6 months, date-3 months-1 day] and [date-12 months, date-6 months-1 day];
+		/// anything older gives 4. Example for a sale on 20240515: 20240215–20240514 gives 1,
+		/// 20231115–20240214 gives 2, 20230515–20231114 gives 3, and otherwise 4.
 		/// </summary>
 		private int FncKYAKU_Type_GET_Sub(long lngkyaku, int intTenpo, int intYyyymmdd)
 		{
@@ -4440,14 +4443,6 @@ namespace H7628DK
 			public string Xml委託;
 			public string Xmlレポート;
 			public string Xmlレジ;
-			/// <summary>
-			/// Lookup key for a single customer's visits. Each sale date is sorted into exactly one
-			/// of four windows that end the day before the sale and do not overlap. The windows are
-			/// [date-3 months, date-1 day], [date-6 months, date-3 months-1 day] and [date-12
-			/// months, date-6 months-1 day]; anything older falls into the fourth. Example for a
-			/// sale on 20240515: 20240215–20240514 gives 1, 20231115–20240214 gives 2,
-			/// 20230515–20231114 gives 3, and otherwise 4.
-			/// </summary>
 			public string Xml品番;
 			public string Xmlカラー;
 			public string Xmlサイズ;

@@ -92,7 +92,7 @@ namespace Frmプリント範囲
 		//引継ぎコマンド
 		public struct Command項目
 		{
-			public string mstrConnand;
+			public string mstrCommand;
 		}
 		#endregion
 
