@@ -189,7 +189,7 @@ namespace Frmプリント範囲
 		#endregion
 
 		private NnsTextBox.NnsTextBox[] mtxt項目 = new NnsTextBox.NnsTextBox[29];    //項目番号毎のテキストボックス
-		public const int 店舗Tag = 101;                                              //店舗欄のTag
+		private const int 店舗Tag = 101;                                             //店舗欄のTag
 		public const int 季節Tag = 105;                                              //季節欄のTag
 
 		public mFrmプリント範囲()
